@@ -150,6 +150,7 @@ namespace gupiao
                             if (form2.ShowDialog() == DialogResult.OK)
                             {
                                 this.Show();     //每次进入配置界面之后重新读配置文件
+                                Form1_Activated(this, EventArgs.Empty);     //Mono下重新显示不触发Activated，直接取回配置并重启定时器
                             }
                         }
                         catch { }
@@ -165,6 +166,7 @@ namespace gupiao
                             if (form2.ShowDialog() == DialogResult.OK)
                             {
                                 this.Show();     //每次进入配置界面之后重新读配置文件
+                                Form1_Activated(this, EventArgs.Empty);     //Mono下重新显示不触发Activated，直接取回配置并重启定时器
                             }
                         }
                         catch { }
@@ -263,13 +265,6 @@ namespace gupiao
             // This counts the checked stocks gathered in this pass, and it is the upper bound for
             // now_num and for the limit loop.
             short i = 0;
-            if (form2 != null)
-            {
-                // The default colour is applied on every tick; the limit check further down
-                // overrides it only for a stock that is past a limit.
-                click_label1.ForeColor = form2.font_color_default;
-                display_lable.ForeColor = form2.font_color_default;
-            }
             // TopMost and BringToFront are applied again on every tick so the widget stays above
             // other windows.
             this.BringToFront();
