@@ -147,11 +147,9 @@ namespace gupiao
                         }
                         try
                         {
-                            if (form2.ShowDialog() == DialogResult.OK)
-                            {
-                                this.Show();     //每次进入配置界面之后重新读配置文件
-                                Form1_Activated(this, EventArgs.Empty);     //Mono下重新显示不触发Activated，直接取回配置并重启定时器
-                            }
+                            form2.ShowDialog();     //按“确定”或关闭选项，都回到小窗
+                            this.Show();     //每次进入配置界面之后重新读配置文件
+                            Form1_Activated(this, EventArgs.Empty);     //Mono下重新显示不触发Activated，直接取回配置并重启定时器
                         }
                         catch { }
                     }
@@ -163,11 +161,9 @@ namespace gupiao
                         this.Hide();
                         try
                         {
-                            if (form2.ShowDialog() == DialogResult.OK)
-                            {
-                                this.Show();     //每次进入配置界面之后重新读配置文件
-                                Form1_Activated(this, EventArgs.Empty);     //Mono下重新显示不触发Activated，直接取回配置并重启定时器
-                            }
+                            form2.ShowDialog();     //按“确定”或关闭选项，都回到小窗
+                            this.Show();     //每次进入配置界面之后重新读配置文件
+                            Form1_Activated(this, EventArgs.Empty);     //Mono下重新显示不触发Activated，直接取回配置并重启定时器
                         }
                         catch { }
                     }
@@ -357,19 +353,19 @@ namespace gupiao
                             up_flag = false;
                             down_flag = false;
                             work_mode = 3;
-                            desktop_notifyIcon.Text = "达到上限" + up_info + "\r\n达到下限" + down_info;
+                            desktop_notifyIcon.Text = tray_text("达到上限" + up_info + "\r\n达到下限" + down_info);
                         }
                         else if (up_flag == true)
                         {
                             up_flag = false;
                             work_mode = 2;
-                            desktop_notifyIcon.Text = "达到上限" + up_info;
+                            desktop_notifyIcon.Text = tray_text("达到上限" + up_info);
                         }
                         else if (down_flag == true)
                         {
                             down_flag = false;
                             work_mode = 1;
-                            desktop_notifyIcon.Text = "达到下限" + down_info;
+                            desktop_notifyIcon.Text = tray_text("达到下限" + down_info);
                         }
                         else
                         {
@@ -387,6 +383,12 @@ namespace gupiao
                 }
             }
         }
+
+        //托盘提示文字最多63个字符，超出的部分截掉
+        static string tray_text(string text)
+        {
+            return text.Length > 63 ? text.Substring(0, 63) : text;
+        }
         /*-------------------------窗口激活事件-------------------------------
         * 函数名：Form1_Activated
         * 功能：当窗口激活时，刷新显示
@@ -398,11 +400,11 @@ namespace gupiao
                                      //只读一次配置文件
             if ((form2 != null) && (INI_INFO != null))
             {
-                // This picks up the settings edited in Form2. The timer is re-enabled only when
-                // the dialog ended with OK, which is how the refresh resumes after the settings
-                // panel closes.
+                // This picks up the settings edited in Form2. The timer is re-enabled once the
+                // dialog is closed, with OK or not, which is how the refresh resumes after the
+                // settings panel closes.
                 INI_INFO = form2.upd;
-                if (form2.DialogResult == DialogResult.OK)
+                if (!form2.Visible)
                 {
                     reflash_timer_main.Enabled = true;
                 }
@@ -434,7 +436,7 @@ namespace gupiao
         {
             try
             {
-                dis_msg_tip.Show("嗨，我在这里", click_label1, click_label1.Location.X, click_label1.Location.X, 300);
+                dis_msg_tip.Show("嗨，我在这里", click_label1, click_label1.Location.X, click_label1.Location.Y, 300);
             }
             catch { }
         }

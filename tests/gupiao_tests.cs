@@ -58,6 +58,21 @@ namespace gupiao.tests
             return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
 
+        //选项对话框显示出来以后，对它做 act
+        static void on_dialog(Action<Form2> act)
+        {
+            EventHandler handler = null;
+            handler = (sender, e) =>
+            {
+                if (Form1.form2 != null && Form1.form2.Visible)
+                {
+                    Application.Idle -= handler;
+                    act(Form1.form2);
+                }
+            };
+            Application.Idle += handler;
+        }
+
         static Form1 load_form1(params string[] ini_lines)
         {
             File.WriteAllLines(ini_file, ini_lines);
@@ -109,6 +124,19 @@ namespace gupiao.tests
                 Assert.Equal("sz000001  10.60  ☺", display.Text);
                 Assert.Equal(Color.Red, display.ForeColor);
                 Assert.Equal("达到上限 平安银行 \r\n达到下限 浦发银行 ", field<NotifyIcon>(form, "desktop_notifyIcon").Text);
+
+                //多只同时到达上下限：托盘提示文字截到63个字符，不出错
+                for (int n = 0; n < 11; n++)
+                {
+                    form.INI_INFO.zixuangu.Add(new Info { G_CODE = "sz000001", G_IS_CHECK = true, G_SET_MAX_VALUE = 10.5m });
+                }
+                for (int tick = 0; tick < 6; tick++)
+                {
+                    call(form, "reflash_timer_main_Tick", form, EventArgs.Empty);
+                }
+                string tray = field<NotifyIcon>(form, "desktop_notifyIcon").Text;
+                Assert.Equal(63, tray.Length);
+                Assert.StartsWith("达到上限 平安银行 平安银行 ", tray);
             }
         }
 
@@ -136,30 +164,30 @@ namespace gupiao.tests
         }
 
         [Fact]
-        public void settings_dialog_saves_the_edits_on_ok()
+        public void settings_dialog_comes_back_on_close_and_saves_the_edits_on_ok()
         {
             using (Form1 form = load_form1("[zixuangu]", "sz000001,0,0,0", "sh600000,1,9,8", "[color]", "default=Black", "up=Red", "down=Green"))
             {
                 Info kept = form.INI_INFO.zixuangu[0];
-                EventHandler edit = null;
-                edit = (sender, e) =>
+
+                //关闭对话框（不按“确定”）：小窗重新显示，继续刷新
+                on_dialog(dialog => dialog.Close());
+                call(form, "click_label1_MouseClick", form, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+                Assert.True(form.Visible);
+                Assert.True(field<Timer>(form, "reflash_timer_main").Enabled);
+
+                on_dialog(dialog =>
                 {
-                    if (Form1.form2 == null || !Form1.form2.Visible)
-                    {
-                        return;
-                    }
-                    Application.Idle -= edit;
-                    DataGridView grid = field<DataGridView>(Form1.form2, "zixuangu_grid");
+                    DataGridView grid = field<DataGridView>(dialog, "zixuangu_grid");
                     grid.Rows[0].Cells[2].Value = true;
                     grid.Rows[0].Cells[3].Value = "11.5";
                     grid.Rows[0].Cells[4].Value = "9.5";
                     grid.Rows.RemoveAt(1);
                     grid.Rows.Add("sz000002", null, true, "", "");
                     grid.Rows.Add("", null, true, "5", "");
-                    field<Button>(Form1.form2, "color_up_button").ForeColor = Color.Blue;
-                    field<Button>(Form1.form2, "ok_button").PerformClick();
-                };
-                Application.Idle += edit;
+                    field<Button>(dialog, "color_up_button").ForeColor = Color.Blue;
+                    field<Button>(dialog, "ok_button").PerformClick();
+                });
                 call(form, "click_label1_MouseClick", form, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
 
                 foreach (List<Info> list in new[] { form.INI_INFO.zixuangu, new ini().read_ini_file() })
