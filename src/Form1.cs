@@ -45,13 +45,13 @@ namespace gupiao
         {
             desktop_notifyIcon.ShowBalloonTip(1000, "开始说明", "1.双击“◆”，退出程序\r\n2.右击“◆”，进入选项\r\n3.单击拖动“◆”可移动位置"+ "\r\n4.鼠标悬停“◆”，可查看详细信息", System.Windows.Forms.ToolTipIcon.None);
             ini ini_class_var = new ini();
-            List<Info> ires = ini_class_var.read_ini_file();
+            List<Info> zixuangu = ini_class_var.read_ini_file();
             // The stock list is replaced only when the file gives a non-null list; otherwise
             // INI_INFO keeps its initial list.
-            if (ires != null)
+            if (zixuangu != null)
             {
                 //加载到配置文件
-                INI_INFO.zixuangu = ini_class_var.read_ini_file();
+                INI_INFO.zixuangu = zixuangu;
             }
             Font_Color = ini_class_var.read_color_ini_file();
             // The timer starts only after the stocks and colours are loaded, so the first tick
